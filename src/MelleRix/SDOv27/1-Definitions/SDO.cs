@@ -201,4 +201,88 @@ namespace SDOv27
         [DispId(10)]
         Boolean PostSalesInvoice(sdoLedgerTypes LedgerType);
     }
+
+
+    ///////////////////////////////////////////////////////////////////////////
+    //class SDO definition
+    ///////////////////////////////////////////////////////////////////////////
+
+    // SDO COM object definition
+    [ComVisible(true)]
+    [ClassInterface(ClassInterfaceType.None)]
+    [Guid(SDO.SDOCLSID)]
+    public class SDO : ISDO
+    {
+        public const string SDOCLSID = "85DE7A79-46A7-4F21-B26B-C057726A1C36";
+
+        public SageDataObject270.WorkSpace Workspace;
+        public SageDataObject270.SDOEngine Engine;
+
+        public SDO()
+        {
+            this.Workspace = null;
+            this.Engine = null;
+        }
+
+        public bool TestConnection(string path, string username, string password, string unique)
+        {
+            SageDataObject270.WorkSpace ws = new SageDataObject270.SDOEngine().Workspaces.Add("SDOv27 test");
+            bool connected = ws.Connect(path, username, password, unique);
+            if (connected)
+                ws.Disconnect();
+            return connected;
+        }
+
+        public bool Connect(string path, string username, string password, string unique)
+        {
+            this.Engine = new SageDataObject270.SDOEngine();
+            this.Workspace = this.Engine.Workspaces.Add("SDOv27");
+            return this.Workspace.Connect(path, username, password, unique);
+        }
+
+        public void Disconnect()
+        {
+            if (this.Workspace == null)
+                return;
+            this.Workspace.Disconnect();
+            this.Workspace = null;
+        }
+
+        public ISupplierData GetSupplier()
+        {
+            if (this.Workspace == null)
+                return new SupplierData();
+            return new SupplierData(this);
+        }
+
+        public ICustomerData GetCustomer()
+        {
+            throw new NotImplementedException();
+        }
+
+        public IInvoiceItemLineCollection GetInvoiceItemCollection()
+        {
+            throw new NotImplementedException();
+        }
+
+        public IInvoiceHeader GetInvoiceHeader()
+        {
+            throw new NotImplementedException();
+        }
+
+        public bool PostPurchaseInvoice(string accountRef, DateTime dueDate, string details, string invNo, double netAmt, double taxAmt, string nomCode, int taxCode, int deptCode)
+        {
+            throw new NotImplementedException();
+        }
+
+        public bool PostSalesInvoice()
+        {
+            throw new NotImplementedException();
+        }
+
+        public bool PostSalesInvoice(sdoLedgerTypes LedgerType)
+        {
+            throw new NotImplementedException();
+        }
+    }
 }

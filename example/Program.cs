@@ -1,0 +1,43 @@
+using System;
+using System.IO;
+using SDOv27;
+
+namespace SDOv27.Example
+{
+    // Connects to company data as a COM client does: to the folder given, or else to a new temporary folder
+    public static class Program
+    {
+        public static void Main(string[] args)
+        {
+            string path = args.Length > 0 ? args[0] : Directory.CreateTempSubdirectory().FullName;
+            ISDO sdo = new SDO();
+            if (!sdo.Connect(path, "manager", "", "SDOv27.Example"))
+            {
+                Console.WriteLine("Cannot connect to " + path);
+                return;
+            }
+
+            ISupplierData supplier = sdo.GetSupplier();
+            foreach (string[] account in new string[][] { new string[] { "ACME001", "Acme Ltd" }, new string[] { "BOLT001", "Bolt Supplies" } })
+            {
+                supplier.AddNew();
+                supplier.SetField("ACCOUNT_REF", account[0]);
+                supplier.SetField("NAME", account[1]);
+                supplier.Update();
+            }
+            if (supplier.Find("ACME001", false))
+                Console.WriteLine("Found supplier ACME001: " + supplier.GetField("NAME"));
+            if (supplier.Find("BOLT", true))
+                Console.WriteLine("Found supplier BOLT...: " + supplier.GetField("NAME"));
+            supplier.Edit();
+            supplier.SetField("NAME", "Bolt Supplies plc");
+            supplier.Update();
+            supplier.Find("ACME001", false);
+            supplier.Remove();
+            Console.WriteLine("Suppliers: " + supplier.Count());
+
+            sdo.Disconnect();
+            Console.WriteLine("TestConnection to a missing folder: " + sdo.TestConnection(Path.Combine(path, "missing"), "manager", "", ""));
+        }
+    }
+}
