@@ -36,6 +36,18 @@ namespace SDOv27.Example
             supplier.Remove();
             Console.WriteLine("Suppliers: " + supplier.Count());
 
+            ICustomerData customer = sdo.GetCustomer();
+            foreach (string[] account in new string[][] { new string[] { "CART001", "Carter & Sons" }, new string[] { "DALE001", "Dale Stores" } })
+            {
+                customer.AddNew();
+                customer.SetField("ACCOUNT_REF", account[0]);
+                customer.SetField("NAME", account[1]);
+                customer.Update();
+                Console.WriteLine("Added customer " + account[0] + ": " + account[1]);
+            }
+            if (customer.Find("DALE", true))
+                Console.WriteLine("Found customer DALE...: " + customer.GetField("NAME"));
+
             sdo.Disconnect();
             Console.WriteLine("TestConnection to a missing folder: " + sdo.TestConnection(Path.Combine(path, "missing"), "manager", "", ""));
         }

@@ -192,4 +192,12 @@ namespace SageDataObject270
         {
         }
     }
+
+    // Customer accounts
+    public class SalesRecord : Record
+    {
+        internal SalesRecord(List<Dictionary<string, object>> rows) : base(rows)
+        {
+        }
+    }
 }

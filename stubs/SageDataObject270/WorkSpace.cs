@@ -37,6 +37,8 @@ namespace SageDataObject270
             {
                 case "PurchaseRecord":
                     return new PurchaseRecord(this.data.Suppliers);
+                case "SalesRecord":
+                    return new SalesRecord(this.data.Customers);
                 default:
                     throw new ArgumentException("Unknown data object " + name);
             }
@@ -54,6 +56,7 @@ namespace SageDataObject270
         static readonly Dictionary<string, CompanyData> folders = new Dictionary<string, CompanyData>();
 
         internal readonly List<Dictionary<string, object>> Suppliers = new List<Dictionary<string, object>>();
+        internal readonly List<Dictionary<string, object>> Customers = new List<Dictionary<string, object>>();
 
         internal static CompanyData Open(string path)
         {

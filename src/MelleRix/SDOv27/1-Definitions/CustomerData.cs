@@ -47,4 +47,168 @@ namespace SDOv27
         [DispId(18)]
         void SetFieldAsString(string strField, string value);
     }
+
+
+    ///////////////////////////////////////////////////////////////////////////
+    //class CustomerData definition
+    ///////////////////////////////////////////////////////////////////////////
+
+    // CustomerData COM object definition
+    [ComVisible(false)]
+    [ClassInterface(ClassInterfaceType.None)]
+    [Guid(CustomerData.CustomerDataCLSID)]
+    public class CustomerData : ICustomerData
+    {
+        public const string CustomerDataCLSID = "24597774-D37E-4B3A-B28C-74D125EC7216";
+
+        SageDataObject270.WorkSpace workspace;
+        SageDataObject270.SDOEngine engine;
+        SageDataObject270.SalesRecord salesRecord;
+
+        public CustomerData()
+        {
+            this.workspace = null;
+            this.engine = null;
+            this.salesRecord = null;
+        }
+
+        public CustomerData(SDO sdo) : this()
+        {
+            this.SetWorkspace(sdo.Workspace, sdo.Engine);
+        }
+
+        public void SetWorkspace(SageDataObject270.WorkSpace ws, SageDataObject270.SDOEngine sdo)
+        {
+            this.workspace = ws;
+            this.engine = sdo;
+            salesRecord = ws.CreateObject("SalesRecord");
+        }
+
+        public bool IsBOF()
+        {
+            if (salesRecord == null)
+                return false;
+            return salesRecord.IsBOF();
+        }
+
+        public bool IsEOF()
+        {
+            if (salesRecord == null)
+                return false;
+            return salesRecord.IsEOF();
+        }
+
+        public void Move(int recno)
+        {
+            if (salesRecord == null)
+                return;
+            salesRecord.Move(recno);
+        }
+
+        public bool MoveFirst()
+        {
+            if (salesRecord == null)
+                return false;
+            return salesRecord.MoveFirst();
+        }
+
+        public bool MovePrev()
+        {
+            if (salesRecord == null)
+                return false;
+            return salesRecord.MovePrev();
+        }
+
+        public bool MoveNext()
+        {
+            if (salesRecord == null)
+                return false;
+            return salesRecord.MoveNext();
+        }
+
+        public bool MoveLast()
+        {
+            if (salesRecord == null)
+                return false;
+            return salesRecord.MoveLast();
+        }
+
+        public bool Find(string accRef, bool partial)
+        {
+            if (salesRecord == null)
+                return false;
+            SDOHelper.Write(salesRecord, "ACCOUNT_REF", accRef);
+            return salesRecord.Find(partial);
+        }
+
+        public bool AddNew()
+        {
+            if (salesRecord == null)
+                return false;
+            return salesRecord.AddNew();
+        }
+
+        public bool Edit()
+        {
+            if (salesRecord == null)
+                return false;
+            return salesRecord.Edit();
+        }
+
+        public bool Remove()
+        {
+            if (salesRecord == null)
+                return false;
+            return salesRecord.Remove();
+        }
+
+        public bool Update()
+        {
+            if (salesRecord == null)
+                return false;
+            return salesRecord.Update();
+        }
+
+        public bool CancelUpdate()
+        {
+            if (salesRecord == null)
+                return false;
+            return salesRecord.CancelUpdate();
+        }
+
+        public bool CanRemove()
+        {
+            if (salesRecord == null)
+                return false;
+            return salesRecord.CanRemove();
+        }
+
+        public int Count()
+        {
+            if (salesRecord == null)
+                return 0;
+            return salesRecord.Count;
+        }
+
+        public object GetField(string strField)
+        {
+            if (salesRecord == null)
+                return null;
+            return SDOHelper.Read(salesRecord, strField);
+        }
+
+        public void SetField(string strField, object value)
+        {
+            if (salesRecord == null)
+                return;
+            SDOHelper.Write(salesRecord, strField, value);
+        }
+
+        public void SetFieldAsString(string strField, string value)
+        {
+            if (salesRecord == null)
+                return;
+            SDOHelper.Write(salesRecord, strField, value);
+        }
+    }
 }

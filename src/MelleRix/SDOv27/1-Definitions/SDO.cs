@@ -257,7 +257,9 @@ namespace SDOv27
 
         public ICustomerData GetCustomer()
         {
-            throw new NotImplementedException();
+            if (this.Workspace == null)
+                return new CustomerData();
+            return new CustomerData(this);
         }
 
         public IInvoiceItemLineCollection GetInvoiceItemCollection()
