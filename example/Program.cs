@@ -36,6 +36,10 @@ namespace SDOv27.Example
             supplier.Remove();
             Console.WriteLine("Suppliers: " + supplier.Count());
 
+            sdo.PostPurchaseInvoice("BOLT001", DateTime.Today.AddDays(30), "Bolts", "PI-1001", 100.0, 20.0, "5000", 1, 0);
+            supplier.Find("BOLT001", false);
+            Console.WriteLine("Balance of supplier BOLT001 after its invoice: " + supplier.GetField("BALANCE"));
+
             ICustomerData customer = sdo.GetCustomer();
             foreach (string[] account in new string[][] { new string[] { "CART001", "Carter & Sons" }, new string[] { "DALE001", "Dale Stores" } })
             {

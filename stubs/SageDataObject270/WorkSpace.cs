@@ -39,6 +39,8 @@ namespace SageDataObject270
                     return new PurchaseRecord(this.data.Suppliers);
                 case "SalesRecord":
                     return new SalesRecord(this.data.Customers);
+                case "TransactionPost":
+                    return new TransactionPost(this.data);
                 default:
                     throw new ArgumentException("Unknown data object " + name);
             }

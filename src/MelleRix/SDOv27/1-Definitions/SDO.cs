@@ -274,7 +274,24 @@ namespace SDOv27
 
         public bool PostPurchaseInvoice(string accountRef, DateTime dueDate, string details, string invNo, double netAmt, double taxAmt, string nomCode, int taxCode, int deptCode)
         {
-            throw new NotImplementedException();
+            dynamic transactionPost = this.Workspace.CreateObject("TransactionPost");
+            SDOHelper.Write(transactionPost.Header, "ACCOUNT_REF", accountRef);
+            SDOHelper.Write(transactionPost.Header, "DATE", DateTime.Today);
+            SDOHelper.Write(transactionPost.Header, "DUE_DATE", dueDate);
+            SDOHelper.Write(transactionPost.Header, "INV_REF", invNo);
+            SDOHelper.Write(transactionPost.Header, "DETAILS", details);
+            SDOHelper.Write(transactionPost.Header, "NET_AMOUNT", netAmt);
+            SDOHelper.Write(transactionPost.Header, "TAX_AMOUNT", taxAmt);
+            SDOHelper.Write(transactionPost.Header, "TYPE", (byte)sdoTransactionType.sdoPI);
+
+            dynamic split = transactionPost.Items.Add();
+            SDOHelper.Write(split, "NOMINAL_CODE", nomCode);
+            SDOHelper.Write(split, "DETAILS", details);
+            SDOHelper.Write(split, "NET_AMOUNT", netAmt);
+            SDOHelper.Write(split, "TAX_AMOUNT", taxAmt);
+            SDOHelper.Write(split, "TAX_CODE", (short)taxCode);
+            SDOHelper.Write(split, "DEPT_NUMBER", (short)deptCode);
+            return transactionPost.Update();
         }
 
         public bool PostSalesInvoice()
