@@ -52,6 +52,21 @@ namespace SDOv27.Example
             if (customer.Find("DALE", true))
                 Console.WriteLine("Found customer DALE...: " + customer.GetField("NAME"));
 
+            sdo.GetInvoiceHeader().ACCOUNT_REF = "DALE001";
+            sdo.GetInvoiceHeader().INVOICE_DATE = DateTime.Today;
+            IInvoiceItemLineCollection items = sdo.GetInvoiceItemCollection();
+            foreach (double net in new double[] { 40.0, 60.0 })
+            {
+                IInvoiceItemLine line = items.Add();
+                line.DESCRIPTION = "Goods";
+                line.NOMINAL_CODE = "4000";
+                line.NET_AMOUNT = net;
+                line.TAX_AMOUNT = net * 0.2;
+            }
+            sdo.PostSalesInvoice();
+            customer.Find("DALE001", false);
+            Console.WriteLine("Balance of customer DALE001 after its invoice: " + customer.GetField("BALANCE"));
+
             sdo.Disconnect();
             Console.WriteLine("TestConnection to a missing folder: " + sdo.TestConnection(Path.Combine(path, "missing"), "manager", "", ""));
         }

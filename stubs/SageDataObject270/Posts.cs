@@ -60,4 +60,25 @@ namespace SageDataObject270
             return this.AddToBalance(this.data.Suppliers, Amount(this.Header));
         }
     }
+
+    // Posts an invoice or credit to a customer account
+    public class InvoicePost : Posting
+    {
+        public int Type { get; set; }
+
+        internal InvoicePost(CompanyData data) : base(data)
+        {
+        }
+
+        public bool Update()
+        {
+            double amount = 0.0;
+            foreach (DataObject item in this.Items.items)
+                amount += Amount(item);
+            // sdoLedgerCredit and sdoLedgerServiceCredit take the amount off
+            if (this.Type == 265 || this.Type == 279)
+                amount = -amount;
+            return this.AddToBalance(this.data.Customers, amount);
+        }
+    }
 }

@@ -41,6 +41,8 @@ namespace SageDataObject270
                     return new SalesRecord(this.data.Customers);
                 case "TransactionPost":
                     return new TransactionPost(this.data);
+                case "InvoicePost":
+                    return new InvoicePost(this.data);
                 default:
                     throw new ArgumentException("Unknown data object " + name);
             }

@@ -135,4 +135,83 @@ namespace SDOv27 {
         [DispId(64)]
         Int32 TOTAL_BYTES { get; set; }
     }
+
+
+    ///////////////////////////////////////////////////////////////////////////
+    //class InvoiceHeader definition
+    ///////////////////////////////////////////////////////////////////////////
+
+    // InvoiceHeader COM object definition
+    [ComVisible(false)]
+    [ClassInterface(ClassInterfaceType.None)]
+    [Guid(InvoiceHeader.InvoiceHeaderCLSID)]
+    public class InvoiceHeader : IInvoiceHeader
+    {
+        public const string InvoiceHeaderCLSID = "4F1672E2-2221-462D-8D72-D2F6A888C0E5";
+
+        public string ACCOUNT_REF { get; set; }
+        public string ADDRESS_1 { get; set; }
+        public string ADDRESS_2 { get; set; }
+        public string ADDRESS_3 { get; set; }
+        public string ADDRESS_4 { get; set; }
+        public string ADDRESS_5 { get; set; }
+        public double AMOUNT_PREPAID { get; set; }
+        public string BANK_CODE { get; set; }
+        public double BASE_TOT_NET { get; set; }
+        public double BASE_TOT_TAX { get; set; }
+        public double BASE_CARR_NET { get; set; }
+        public double BASE_CARR_TAX { get; set; }
+        public double BASE_SETT_DISC_RATE { get; set; }
+        public double BASE_AMOUNT_PAID { get; set; }
+        public Int32 CARR_DEPT_NUMBER { get; set; }
+        public double CARR_NET { get; set; }
+        public string CARR_NOM_CODE { get; set; }
+        public double CARR_TAX { get; set; }
+        public Int16 CARR_TAX_CODE { get; set; }
+        public string CONSIGNMENT_REF { get; set; }
+        public string CONTACT_NAME { get; set; }
+        public Int16 COURIER { get; set; }
+        public byte CURRENCY { get; set; }
+        public byte CURRENCY_USED { get; set; }
+        public double CUST_DISC_RATE { get; set; }
+        public string CUST_ORDER_NUMBER { get; set; }
+        public string CUST_TEL_NUMBER { get; set; }
+        public string DEL_ADDRESS_1 { get; set; }
+        public string DEL_ADDRESS_2 { get; set; }
+        public string DEL_ADDRESS_3 { get; set; }
+        public string DEL_ADDRESS_4 { get; set; }
+        public string DEL_ADDRESS_5 { get; set; }
+        public Int16 DELETED_FLAG { get; set; }
+        public string DELIVERY_NAME { get; set; }
+        public byte DISCOUNT_TYPE { get; set; }
+        public double EURO_GROSS { get; set; }
+        public double EURO_RATE { get; set; }
+        public Int32 EXTERNAL_USAGE { get; set; }
+        public Int32 FIRST_ITEM { get; set; }
+        public double FOREIGN_GROSS { get; set; }
+        public double FOREIGN_RATE { get; set; }
+        public Int16 GLOBAL_DEPT_NUMBER { get; set; }
+        public string GLOBAL_DETAILS { get; set; }
+        public string GLOBAL_NOM_CODE { get; set; }
+        public Int16 GLOBAL_TAX_CODE { get; set; }
+        public DateTime INVOICE_DATE { get; set; }
+        public Int32 INVOICE_NUMBER { get; set; }
+        public byte INVOICE_TYPE_CODE { get; set; }
+        public double ITEMS_NET { get; set; }
+        public double ITEMS_TAX { get; set; }
+        public string NAME { get; set; }
+        public string NOTES_1 { get; set; }
+        public string NOTES_2 { get; set; }
+        public string NOTES_3 { get; set; }
+        public string ORDER_NUMBER { get; set; }
+        public string PAYMENT_REF { get; set; }
+        public byte PAYMENT_TYPE { get; set; }
+        public byte POSTED_CODE { get; set; }
+        public byte PRINTED_CODE { get; set; }
+        public double SETTLEMENT_DISC_RATE { get; set; }
+        public Int16 SETTLEMENT_DUE_DAYS { get; set; }
+        public byte STATUS { get; set; }
+        public string TAKEN_BY { get; set; }
+        public Int32 TOTAL_BYTES { get; set; }
+    }
 }

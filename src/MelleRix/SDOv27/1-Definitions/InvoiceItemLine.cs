@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 namespace SDOv27 {
@@ -43,5 +44,65 @@ namespace SDOv27 {
         void Remove(int index);
         [DispId(3)]
         IInvoiceItemLine Item(int index);
+    }
+
+
+    ///////////////////////////////////////////////////////////////////////////
+    //class InvoiceItemLine definition
+    ///////////////////////////////////////////////////////////////////////////
+
+    // InvoiceItemLine COM object definition
+    [ComVisible(false)]
+    [ClassInterface(ClassInterfaceType.None)]
+    [Guid(InvoiceItemLine.InvoiceItemLineCLSID)]
+    public class InvoiceItemLine : IInvoiceItemLine
+    {
+        public const string InvoiceItemLineCLSID = "D7C497FE-22E2-422D-B70E-ACE4D256793E";
+
+        public string Text { get; set; }
+        public string POST_TEXT { get; set; }
+        public Int32 SERVICE_ITEM_LINES { get; set; }
+        public double NET_AMOUNT { get; set; }
+        public double FULL_NET_AMOUNT { get; set; }
+        public double TAX_AMOUNT { get; set; }
+        public string NOMINAL_CODE { get; set; }
+        public Int16 TAX_CODE { get; set; }
+        public double TAX_RATE { get; set; }
+        public Int16 DEPT_NUMBER { get; set; }
+        public string DESCRIPTION { get; set; }
+        public double UNIT_PRICE { get; set; }
+    }
+
+
+    ///////////////////////////////////////////////////////////////////////////
+    //class InvoiceItemLineCollection definition
+    ///////////////////////////////////////////////////////////////////////////
+
+    // InvoiceItemLineCollection COM object definition
+    [ComVisible(false)]
+    [ClassInterface(ClassInterfaceType.None)]
+    [Guid(InvoiceItemLineCollection.InvoiceItemLineCollectionCLSID)]
+    public class InvoiceItemLineCollection : IInvoiceItemLineCollection
+    {
+        public const string InvoiceItemLineCollectionCLSID = "5C7CA047-4620-4C2B-93A4-C7C966A7B301";
+
+        internal readonly List<IInvoiceItemLine> lines = new List<IInvoiceItemLine>();
+
+        public IInvoiceItemLine Add()
+        {
+            IInvoiceItemLine line = new InvoiceItemLine();
+            this.lines.Add(line);
+            return line;
+        }
+
+        public void Remove(int index)
+        {
+            this.lines.RemoveAt(index);
+        }
+
+        public IInvoiceItemLine Item(int index)
+        {
+            return this.lines[index];
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Runtime.InteropServices;
 
 namespace SDOv27
@@ -217,11 +218,15 @@ namespace SDOv27
 
         public SageDataObject270.WorkSpace Workspace;
         public SageDataObject270.SDOEngine Engine;
+        InvoiceHeader invoiceHeader;
+        InvoiceItemLineCollection invoiceItems;
 
         public SDO()
         {
             this.Workspace = null;
             this.Engine = null;
+            this.invoiceHeader = new InvoiceHeader();
+            this.invoiceItems = new InvoiceItemLineCollection();
         }
 
         public bool TestConnection(string path, string username, string password, string unique)
@@ -264,12 +269,12 @@ namespace SDOv27
 
         public IInvoiceItemLineCollection GetInvoiceItemCollection()
         {
-            throw new NotImplementedException();
+            return this.invoiceItems;
         }
 
         public IInvoiceHeader GetInvoiceHeader()
         {
-            throw new NotImplementedException();
+            return this.invoiceHeader;
         }
 
         public bool PostPurchaseInvoice(string accountRef, DateTime dueDate, string details, string invNo, double netAmt, double taxAmt, string nomCode, int taxCode, int deptCode)
@@ -296,12 +301,27 @@ namespace SDOv27
 
         public bool PostSalesInvoice()
         {
-            throw new NotImplementedException();
+            return this.PostSalesInvoice(sdoLedgerTypes.sdoLedgerInvoice);
         }
 
+        // Posts the header and item lines got before, then starts a new invoice once they are posted
         public bool PostSalesInvoice(sdoLedgerTypes LedgerType)
         {
-            throw new NotImplementedException();
+            dynamic invoicePost = this.Workspace.CreateObject("InvoicePost");
+            invoicePost.Type = (int)LedgerType;
+            foreach (PropertyInfo property in typeof(IInvoiceHeader).GetProperties())
+                SDOHelper.Write(invoicePost.Header, property.Name, property.GetValue(this.invoiceHeader));
+            foreach (IInvoiceItemLine line in this.invoiceItems.lines)
+            {
+                dynamic item = invoicePost.Items.Add();
+                foreach (PropertyInfo property in typeof(IInvoiceItemLine).GetProperties())
+                    SDOHelper.Write(item, property.Name, property.GetValue(line));
+            }
+            if (!invoicePost.Update())
+                return false;
+            this.invoiceHeader = new InvoiceHeader();
+            this.invoiceItems = new InvoiceItemLineCollection();
+            return true;
         }
     }
 }
