@@ -1,4 +1,3 @@
-
 namespace SDOv27
 {
     // Reads and writes a named field of any host data object: a record, a posting's header or one of its items
