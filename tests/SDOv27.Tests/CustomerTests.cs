@@ -11,10 +11,7 @@ namespace SDOv27.Tests
             ISDO sdo = SupplierTests.Connected();
             Assert.Equal(0, new SDO().GetCustomer().Count());
             ISupplierData supplier = sdo.GetSupplier();
-            Assert.True(supplier.AddNew());
-            supplier.SetField("ACCOUNT_REF", "ACME001");
-            supplier.SetField("NAME", "Acme supplies");
-            Assert.True(supplier.Update());
+            SupplierTests.Add(supplier, "ACME001", "Acme supplies");
 
             ICustomerData customer = sdo.GetCustomer();
             Assert.False(customer.Find("ACME001", false));

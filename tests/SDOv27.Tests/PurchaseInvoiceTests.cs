@@ -11,9 +11,7 @@ namespace SDOv27.Tests
         {
             ISDO sdo = SupplierTests.Connected();
             ISupplierData supplier = sdo.GetSupplier();
-            Assert.True(supplier.AddNew());
-            supplier.SetField("ACCOUNT_REF", "ACME001");
-            Assert.True(supplier.Update());
+            SupplierTests.Add(supplier, "ACME001", "Acme Ltd");
 
             Assert.True(sdo.PostPurchaseInvoice("ACME001", DateTime.Today.AddDays(30), "Bolts", "PI-1", 100.0, 20.0, "5000", 1, 0));
             Assert.True(sdo.PostPurchaseInvoice("ACME001", DateTime.Today.AddDays(30), "Nuts", "PI-2", 50.5, 10.1, "5000", 1, 0));

@@ -13,7 +13,7 @@ namespace SDOv27.Tests
             return sdo;
         }
 
-        static void Add(ISupplierData supplier, string accountRef, string name)
+        internal static void Add(ISupplierData supplier, string accountRef, string name)
         {
             Assert.True(supplier.AddNew());
             supplier.SetField("ACCOUNT_REF", accountRef);
