@@ -76,10 +76,10 @@ namespace SDOv27 {
             this.SetWorkspace(sdo.Workspace, sdo.Engine);
         }
 
-        public void SetWorkspace(SageDataObject270.WorkSpace ws, SageDataObject270.SDOEngine sdo)
+        public void SetWorkspace(SageDataObject270.WorkSpace ws, SageDataObject270.SDOEngine engine)
         {
             this.workspace = ws;
-            this.engine = sdo;
+            this.engine = engine;
             purchaseRecord = ws.CreateObject("PurchaseRecord");
         }
 
